@@ -181,6 +181,7 @@ public class game_manger : MonoBehaviour
 		
 		gamesucced = false;
 		gamefailed = false;
+		station_script.clear_flags ();
 		Time.timeScale = 1;
 		// Start clears the Rigidbody constraints so a bus frozen by an earlier panel can move
 		// again. The line sits inside the loop, so an empty cantrol_can leaves the constraints as
