@@ -15,8 +15,6 @@ public class MAIN_SCENE : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// Start forces IsTrue true, so every load shows the main menu with the level panel hidden.
-		IsTrue = true;
 		AdsManager.Instance.ShowStartappSplash();
 		if(IsTrue == true)
 		{
@@ -36,7 +34,7 @@ public class MAIN_SCENE : MonoBehaviour {
 			StartCoroutine(TweenCall(main_btn, -300  , delayTime: 0 , waitDelayCoroutine: 0));
 			i += 1;
 			}
-		// m allows the exit slide only once. no() slides the panels back without resetting m.
+		// m allows one exit slide until no() slides the panels back and resets it.
 		if (Input.GetKeyDown (KeyCode.Escape) && IsTrue == true) {
 			AdsManager.Instance.QuitorBackPress ();
 			if (m < 1) {
@@ -66,6 +64,7 @@ public class MAIN_SCENE : MonoBehaviour {
 	public void no(){
 		StartCoroutine (TweenCall(main_btn, -300  , delayTime: .2f, waitDelayCoroutine: 0));
 		StartCoroutine(TweenCall(extit_panel, -300  , delayTime: .2f, waitDelayCoroutine: 0));
+		m = 0;
 	}
 
 	 /// <summary>

@@ -22,11 +22,13 @@ public class show_instruction : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
+        slow_down.SetActive(true);
         StartCoroutine(destroy_slow());
     }
 
     IEnumerator destroy_slow()
     {
         yield return new WaitForSeconds(2.5f);
+        Destroy(slow_down);
     }
 }

@@ -19,9 +19,7 @@ public class stop_waycar : MonoBehaviour
         print(col.gameObject.name);
         if (col.gameObject.name == "waycar")
         {
-            // Finds the first active object named "waycar", which need not be the collider that
-            // entered.
-            Destroy(GameObject.Find("waycar"));
+            Destroy(col.gameObject);
         }
     }
 }

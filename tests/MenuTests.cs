@@ -74,6 +74,32 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void Menu_opens_on_the_level_panel_after_a_level()
+	{
+		MAIN_SCENE.IsTrue = false;
+		BuildMenu();
+		Frames(1);
+		Assert.True(menu.level_scene.activeSelf);
+		Assert.False(menu.main_manu.activeSelf);
+	}
+
+	[Fact]
+	public void Escape_opens_the_exit_panel_again_after_No()
+	{
+		MAIN_SCENE.IsTrue = true;
+		BuildMenu();
+		Frames(40);
+		Host.Press(KeyCode.Escape);
+		Frames(50);
+		menu.no();
+		Frames(50);
+		Assert.Equal(0, menu.extit_panel.anchoredPosition3D.x);
+		Host.Press(KeyCode.Escape);
+		Frames(50);
+		Assert.Equal(300, menu.extit_panel.anchoredPosition3D.x);
+	}
+
+	[Fact]
 	public void Bus_choice_stays_within_its_four_schemes_and_shows_the_chosen_one()
 	{
 		bus_selection choice = null;

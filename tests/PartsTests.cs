@@ -94,4 +94,39 @@ public class PartsTests
 		Assert.True(next.activeSelf);
 		Assert.True(pick == null);
 	}
+
+	[Fact]
+	public void stop_waycar_removes_the_waycar_that_reached_it()
+	{
+		stop_waycar stop = null;
+		GameObject first = null, second = null;
+		Load(() => {
+			stop = new GameObject("stop").AddComponent<stop_waycar>();
+			first = new GameObject("waycar");
+			second = new GameObject("waycar");
+		});
+		Frames(1);
+		Touch(stop, "OnTriggerEnter", second.AddComponent<Collider>());
+		Frames(1);
+		Assert.True(second == null);
+		Assert.False(first == null);
+	}
+
+	[Fact]
+	public void show_instruction_shows_slow_down_then_removes_it()
+	{
+		show_instruction sign = null;
+		Load(() => {
+			sign = new GameObject("sign").AddComponent<show_instruction>();
+			sign.slow_down = new GameObject("slow_down");
+			sign.slow_down.SetActive(false);
+		});
+		Frames(1);
+		Touch(sign, "OnTriggerEnter", Contact("Player"));
+		Assert.True(sign.slow_down.activeSelf);
+		Frames(120);
+		Assert.False(sign.slow_down == null);
+		Frames(10);
+		Assert.True(sign.slow_down == null);
+	}
 }
