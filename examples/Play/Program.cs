@@ -74,7 +74,7 @@ static class Play
 	static void Run(int frames)
 	{
 		for (int f = 0; f < frames; f++) {
-			foreach (Component stop in stops.Append<Component>(terminal))
+			foreach (Component stop in Halts())
 				if (Near(stop))
 					stop.gameObject.SendMessage("OnTriggerStay", direction);
 			foreach (pick_pas pick in picks)
@@ -82,6 +82,12 @@ static class Play
 					pick.gameObject.SendMessage("OnTriggerEnter", bus_collider);
 			Host.Frame();
 		}
+	}
+
+	// Where the bus halts: the stops and the terminal.
+	static IEnumerable<Component> Halts()
+	{
+		return stops.Append<Component>(terminal);
 	}
 
 	static bool Near(Component c, float reach = 3)
@@ -93,7 +99,7 @@ static class Play
 	static void Drive()
 	{
 		Rigidbody body = bus.GetComponent<Rigidbody>();
-		for (int f = 0; f < 3000 && !stops.Append<Component>(terminal).Any(s => Near(s, 1)); f++) {
+		for (int f = 0; f < 3000 && !Halts().Any(s => Near(s, 1)); f++) {
 			body.velocity = arrow.transform.forward * 10;
 			Run(1);
 		}
@@ -123,7 +129,7 @@ static class Play
 	// The stop or terminal that the arrow points at.
 	static string Aim()
 	{
-		foreach (Component target in stops.Append<Component>(terminal)) {
+		foreach (Component target in Halts()) {
 			Vector3 way = (target.transform.position - arrow.transform.position).normalized;
 			if (Vector3.Dot(arrow.transform.forward, way) > 0.99f)
 				return target.name;
