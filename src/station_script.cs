@@ -1,10 +1,13 @@
+using System.Collections;
 using System.Reflection;
 using UnityEngine;
 
 /// <summary>
 /// A pickup stop. When the bus halts in its trigger the doors open and the waiting passengers walk
-/// to the bus; once they are aboard the doors close, the stop is marked served, the bus is let go
-/// and the stop turns itself off, so that it serves once. Drop_station is its sibling at the terminal.
+/// to the bus; once they are aboard the doors close, the stop is marked served and halts the bus no
+/// more. A frame later, when every door_open has shut its doors, dor_closed is cleared so that the
+/// next halt can open them, the bus is let go and the stop turns itself off, so that it serves once.
+/// Drop_station is its sibling at the terminal.
 /// </summary>
 public class station_script : MonoBehaviour {
 
@@ -35,6 +38,7 @@ public class station_script : MonoBehaviour {
 	// movement_enemycar walks this stop's passenger to the bus while it is true.
 	public bool move_way;
 	private GameObject player;
+	private bool aboard;
 
 	// Use this for initialization
 	void Start ()
@@ -52,16 +56,25 @@ public class station_script : MonoBehaviour {
 			seve_e = false;
 			mo_fa = false;
 			move_way = false;
+			aboard = true;
 			mark_stop ();
-			player.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
-			gameObject.SetActive (false);
+			StartCoroutine (let_go ());
 		}
+	}
+
+	// Coroutines resume after every Update of the next frame, so each door_open has seen dor_closed.
+	IEnumerator let_go ()
+	{
+		yield return null;
+		dor_closed = false;
+		player.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+		gameObject.SetActive (false);
 	}
 
 	public void OnTriggerStay (Collider col)
 	{
 		// As at the terminal, this counts as a halt only at speed 1 or less.
-		if (col.gameObject.tag == "direction" && player.GetComponent<RCC_CarControllerV3> ().speed <= 1)
+		if (aboard == false && col.gameObject.tag == "direction" && player.GetComponent<RCC_CarControllerV3> ().speed <= 1)
 		{
 			player.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePosition;
 			dor_open = true;

@@ -165,12 +165,17 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Terminal_lets_the_passengers_off_and_clears_the_level()
+	public void Terminal_opens_the_doors_after_a_stop_lets_the_passengers_off_and_clears_the_level()
 	{
 		Drop_station drop = null;
+		station_script ss = null;
+		Animator door = null;
 		GameObject[] men = new GameObject[2];
 		Load(() => {
 			l = BuildLevel(1);
+			ss = Stop(l.scene, level1_start + new Vector3(0, 0, 20));
+			door = Child("door", l.bus).AddComponent<Animator>();
+			door.gameObject.AddComponent<door_open>();
 			drop = Child("terminal", l.scene).AddComponent<Drop_station>();
 			drop.brake = l.gm.brake;
 			drop.speed = l.gm.speed;
@@ -193,8 +198,11 @@ public class LevelTests
 		});
 		Frames(1);
 		Assert.False(drop.cam_drop.activeSelf);
+		Serve(l, ss);
+		Assert.False(door.GetBool("open") || ss.gameObject.activeSelf);
 		Touch(drop, "OnTriggerStay", l.direction);
 		Frames(1);
+		Assert.True(door.GetBool("open"));
 		Assert.True(drop.cam_drop.activeSelf);
 		Assert.False(drop.speed.activeSelf || drop.drop_next.activeSelf);
 		Assert.True(station_script.dor_open && Drop_station.drop_way);
@@ -204,6 +212,7 @@ public class LevelTests
 
 		Frames(60);
 		Assert.True(game_manger.gamesucced && station_script.dor_closed);
+		Assert.False(door.GetBool("open"));
 		Assert.False(Drop_station.drop_way);
 		Assert.True(men[1].GetComponent<Animation>().IsPlaying("Idle_Combat_Base"));
 		Assert.True(l.gm.succed_panel.activeSelf);

@@ -104,12 +104,15 @@ static class Scenes
 		return ss;
 	}
 
-	// Halts the bus in the trigger and waits while the passengers board.
+	// Halts the bus in the trigger and waits while the passengers board; as in physics, the
+	// trigger reports the bus every frame until the stop turns off.
 	public static void Serve(Level l, station_script ss)
 	{
 		l.body.velocity = Vector3.zero;
 		Frames(1);
-		Touch(ss, "OnTriggerStay", l.direction);
-		Frames(150);
+		for (int f = 0; f < 150 && ss.gameObject.activeSelf; f++) {
+			Touch(ss, "OnTriggerStay", l.direction);
+			Frames(1);
+		}
 	}
 }

@@ -55,6 +55,7 @@ static class Play
 				Say("passengers aboard");
 			}
 			Drive();
+			Run(1);
 			Say("halted at the terminal");
 			for (int f = 0; f < 1000 && !gm.succed_panel.activeSelf; f++)
 				Run(1);
