@@ -43,6 +43,7 @@ public class droping_man : MonoBehaviour {
 			} else {
 				Velocity = MoveDirection.normalized * Speed;
 			}
+			transform.LookAt (Target);
 		} else {
 			if (doPatrol)
 				curwayPoint = 0;
@@ -51,6 +52,5 @@ public class droping_man : MonoBehaviour {
 		}
 
 		GetComponent<Rigidbody> ().velocity = Velocity;
-		transform.LookAt (Target);
 	}
 }

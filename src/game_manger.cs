@@ -197,9 +197,9 @@ public class game_manger : MonoBehaviour
 	void Update ()
 	{
 		
-		if (pauseee == false) {
-			// Pausing only stops this subtraction. Time.timeScale stays at 1 while paused, so
-			// physics keeps running.
+		if (pauseee == false && gamesucced == false) {
+			// Pausing or clearing the level stops this subtraction. Time.timeScale stays at 1
+			// while paused, so physics keeps running.
 			timer = timer - Time.deltaTime;
 		}
 		// Casting truncates toward zero, so 89.7 seconds shows as 89.

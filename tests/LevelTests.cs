@@ -64,6 +64,8 @@ public class LevelTests
 		Assert.Equal(2, game_manger.i);
 		Assert.Equal(1, PlayerPrefs.GetInt("g1"));
 		Assert.Equal(new[] { "LevelClearedAD" }, AdsManager.Instance.asked.Skip(ads));
+		Frames(4500);
+		Assert.False(l.gm.failed_panel.activeSelf);
 
 		l.gm.next();
 		Frames(1);

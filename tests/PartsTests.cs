@@ -46,6 +46,7 @@ public class PartsTests
 		Assert.Equal(2, man.curwayPoint);
 		Assert.Equal(Vector3.zero, man.GetComponent<Rigidbody>().velocity);
 		Assert.Null(rider.transform.parent);
+		Assert.True(Faces(man.transform, man.p_player));
 		Assert.True(rider.GetComponent<Animation>().IsPlaying("Idle_Combat_Base"));
 		Assert.False(station_script.dor_closed || Drop_station.drop_way);
 	}
