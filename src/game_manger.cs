@@ -203,8 +203,7 @@ public class game_manger : MonoBehaviour
 			timer = timer - Time.deltaTime;
 		}
 		// Casting truncates toward zero, so 89.7 seconds shows as 89.
-		int checkk = (int)timer;
-		show_time.text = "" + checkk;
+		show_time.text = "" + (int)timer;
 		// Failure is checked before success. A timer below 1 fails the level even while the
 		// display still reads 0, because 0.5 truncates to 0.
 		if (timer < 1f || gamefailed == true) 
