@@ -34,8 +34,8 @@ public class movement_enemycar : MonoBehaviour {
 		}
 	}
 	void walk(){
-		Quaternion l = Quaternion.LookRotation (wayPoint [currentWayPoint].position - transform.position);
-		transform.rotation = Quaternion.Slerp (transform.rotation, l, Time.deltaTime * rotationSpeed);
+		Quaternion lookat = Quaternion.LookRotation (wayPoint [currentWayPoint].position - transform.position);
+		transform.rotation = Quaternion.Slerp (transform.rotation, lookat, Time.deltaTime * rotationSpeed);
 		// Arrival counts when closer than one frame's travel at speed_car, e.g. 3 × 0.02 = 0.06
 		// units at 50 fps.
 		if (Vector3.Distance (wayPoint [currentWayPoint].position , transform.position) < Time.deltaTime*speed_car) {

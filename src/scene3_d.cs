@@ -62,16 +62,16 @@ public class scene3_d : MonoBehaviour
 
         }
 
-        Vector3 target = wayPoint[currentWayPoint].position - transform.position;
+        Vector3 heading = wayPoint[currentWayPoint].position - transform.position;
 
-        float dot = Vector3.Dot(target.normalized, transform.forward);
+        float dot = Vector3.Dot(heading.normalized, transform.forward);
 
 
         // The dot product is between -1 and 1, so with accelerate 1.8 the speed runs from 0.8 to
         // 2.8 units per second. It is fastest when facing the waypoint.
-        float v = accelerate + dot;
+        float totalSpeed = accelerate + dot;
 
-        transform.Translate(0, 0, Time.deltaTime * v);
+        transform.Translate(0, 0, Time.deltaTime * totalSpeed);
     }
 
 
